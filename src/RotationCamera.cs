@@ -16,6 +16,6 @@ public class rotationCamera : MonoBehaviour
 
 	public void SelectionScene()
 	{
-		Application.LoadLevel("DogSelection");
+		Application.LoadLevel("Level Scene");
 	}
 }

@@ -428,7 +428,8 @@ namespace UnityEngine {
 			Console.WriteLine ("scene loaded: " + name);
 		}
 
-		// Start on new behaviours, Update, LateUpdate, due Invoke calls, Destroys, then a scene load.
+		// Start on new behaviours, Update, LateUpdate, due Invoke calls, Destroys, then a scene load and its
+		// first frame.
 		public static void Frame () {
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
@@ -455,8 +456,10 @@ namespace UnityEngine {
 			destroys.Clear ();
 			Input.touches = new Touch[0];
 			Input.keyDown = KeyCode.None;
-			if (next != null)
+			if (next != null) {
 				Load (next);
+				Frame ();
+			}
 		}
 
 		public static void Run (float seconds) {
