@@ -48,9 +48,8 @@ public class LevelController : MonoBehaviour {
 		PlayerPrefs.SetInt ("levelno", levelnum);
 		levelno = PlayerPrefs.GetInt ("levelno");
 		Debug.Log (levelno+"levelno");
-		// Skin bands: 0-3 use bull1, 5-9 bull2, 10-14 bull3, 15-19 bull4; level 4 matches none and
-		// keeps the material's current texture.
-		if (levelno < 4) {
+		// Skin bands: 0-4 use bull1, 5-9 bull2, 10-14 bull3, 15-19 bull4.
+		if (levelno < 5) {
 			Debug.Log ("bull");
 			bullmaterial.mainTexture = bull1 ;
 		}
@@ -250,8 +249,7 @@ public class LevelController : MonoBehaviour {
 			
 			RockSet[2].SetActive(true);
 			
-				// Levels 8 and 12 do not activate Player here, so the player's state comes from
-				// the scene.
+			Player.SetActive (true);
 				Enemybull1.SetActive (true);
 				Enemybull2.SetActive (false);
 				clown1.SetActive (true);
@@ -339,6 +337,7 @@ public class LevelController : MonoBehaviour {
 			
 			RockSet[0].SetActive(true);
 			
+			Player.SetActive (true);
 				Enemybull1.SetActive (true);
 				Enemybull2.SetActive (false);
 				clown1.SetActive (true);

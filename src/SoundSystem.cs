@@ -95,10 +95,11 @@ public class SoundSystem : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unlike SoundOn, this does not reactivate AllSounds, so only the slider and prefs change.
+	/// Turns sound effects back on from the "off" slider.
 	/// </summary>
 	public void SoundOff(){
 
+		AllSounds.SetActive(true);
 		SoundOnSlider.SetActive(true);
 		SoundoffSlider.SetActive(false);
 		PlayerPrefs.SetInt ("sfx", 0);
@@ -184,12 +185,12 @@ public class SoundSystem : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// On a result of 0 this unlocks the next level, capped at 20, but only when the level just
+	/// On a result of 0 this unlocks the next level, up to the last level 19, but only when the level just
 	/// played is the highest unlocked; replaying an older level changes nothing.
 	/// </summary>
 	public void Continue(){
 		if (PlayerPrefs.GetInt ("result") == 0) {
-						if (PlayerPrefs.GetInt ("HighestLevelCount") < 20) {
+						if (PlayerPrefs.GetInt ("HighestLevelCount") < 19) {
 								if (PlayerPrefs.GetInt ("levelno") == PlayerPrefs.GetInt ("HighestLevelCount")) {
 										PlayerPrefs.SetInt ("HighestLevelCount", PlayerPrefs.GetInt ("HighestLevelCount") + 1);
 								}

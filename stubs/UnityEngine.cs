@@ -434,9 +434,13 @@ namespace UnityEngine {
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
 			Time.realtimeSinceStartup += 1f / 60f;
-			foreach (var behaviour in Behaviours ().Where (b => !b.started)) {
-				behaviour.started = true;
-				Send (behaviour, "Start");
+			// Objects shown by a Start start in the same frame, before any Update.
+			List<MonoBehaviour> fresh;
+			while ((fresh = Behaviours ().Where (b => !b.started).ToList ()).Count > 0) {
+				foreach (var behaviour in fresh) {
+					behaviour.started = true;
+					Send (behaviour, "Start");
+				}
 			}
 			foreach (var message in new[] { "Update", "LateUpdate" }) {
 				foreach (var behaviour in Behaviours ().Where (b => b.started))
