@@ -6,7 +6,7 @@ using Xunit;
 // The engine's state is static: one test at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Each test plays the host's scenes with its commands, from a fresh start with no saved settings.
+// Each test plays the host's scenes with its commands, as from a fresh launch with no saved settings.
 public abstract class Play {
 	protected StringWriter output = new StringWriter ();
 
@@ -14,6 +14,7 @@ public abstract class Play {
 		Console.SetOut (output);
 		PlayerPrefs.DeleteAll ();
 		Time.timeScale = 1f;
+		BullAnimChange.hitting = BullAnimChange1.hitting = BullMenuAnimChange.hitting = false;
 	}
 
 	protected static void Do (params string[] commands) {
