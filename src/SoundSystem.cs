@@ -185,7 +185,7 @@ public class SoundSystem : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// On a result of 0 this unlocks the next level, up to the last level 19, but only when the level just
+	/// On a result of 0 this unlocks the next level, capped at 19, but only when the level just
 	/// played is the highest unlocked; replaying an older level changes nothing.
 	/// </summary>
 	public void Continue(){
