@@ -7,9 +7,9 @@ public class AnimationController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		anim = GetComponent<Animator>();
-		// Integer Random.Range excludes the max, so this picks 0 to 4 and replaces any Inspector
+		// Integer Random.Range excludes the max, so this picks 0 to 5 and replaces any Inspector
 		// value.
-		animationno = Random.Range(0,5);
+		animationno = Random.Range(0,6);
     }
 	
 	// Update is called once per frame

@@ -81,6 +81,8 @@ public class TimerScript : MonoBehaviour {
 
 	void GameOver() {
 
+		// The game is over: Update stops, so the timer and the energy drain stop and this runs once.
+		enabled = false;
 		InGameUI.SetActive(false);
 		Bonesdisplay.SetActive(false);
 		Invoke("Resultshow", 3f);
@@ -93,7 +95,7 @@ public class TimerScript : MonoBehaviour {
 
 		}
 
-		// Called every frame after the end; this flag spawns one ad.
+		// This flag spawns one ad.
 		if (PlayerPrefs.GetInt("AdDisplay") == 0) {
 
 			Instantiate(Ads, Ads.transform.position, Ads.transform.rotation);

@@ -86,9 +86,14 @@ public class ArenaTests : Play {
 		Assert.False (Shown ("Loose") || Shown ("Loading") || Shown ("Player"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("result"));
 		Do ("tap RateButton", "wait 1");
-		Assert.False (Shown ("RateButton"));
+		Assert.DoesNotContain (Engine.invokes, i => i.method == "Resultshow");
 		Do ("tap Continue", "tap Back");
 		Assert.False (Shown ("Rate"));
+		// A hit just before the end: the time runs out with energy left, and the drain stops there.
+		Arena (0);
+		Do ("wait 29", "enter Player, buff_Neck_TopSHJnt", "wait 5");
+		Assert.True (Shown ("Win"));
+		Assert.False (Shown ("RateButton"));
 	}
 
 	[Fact]
@@ -168,7 +173,7 @@ public class ArenaTests : Play {
 		Assert.Equal ("Audience 1", crowd.mainTexture.name);
 		Do ("wait 0.25");
 		Assert.Equal ("Audience 2", crowd.mainTexture.name);
-		Assert.Contains (Get<Animator> ("Dancer 1").state, new[] { "sillydancing", "shuffling", "Hiphopdance", "Hiphop2", "gangnamstyle" });
+		Assert.Contains (Get<Animator> ("Dancer 1").state, new[] { "sillydancing", "shuffling", "Hiphopdance", "Hiphop2", "gangnamstyle", "sambadance" });
 		Assert.Contains (Get<Animator> ("Dancer 2").state, new[] { "Hiphop", "gangnamstyle", "HipHop", "wavehiphop", "Uprock" });
 		var late = Get<Animator> ("Dancer 3");
 		Assert.Equal ("path_to_your_controller", late.runtimeAnimatorController.name);
