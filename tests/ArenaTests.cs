@@ -27,7 +27,7 @@ public class ArenaTests : Play {
 	[InlineData (17, 45, 8, 1, true, "3", true, true, true, 4)]
 	[InlineData (18, 60, 8, 1, true, "4", true, true, true, 4)]
 	[InlineData (19, 75, 8, 1, true, "4", true, true, true, 4)]
-	public void J12_EachLevelSetsUpTheArena (int level, int seconds, float stopping, float starting, bool bull2, string rocks, bool clown, bool change, bool exchange, int skin) {
+	public void EachLevelSetsUpTheArena (int level, int seconds, float stopping, float starting, bool bull2, string rocks, bool clown, bool change, bool exchange, int skin) {
 		Arena (level);
 		Assert.EndsWith ("Survive " + seconds + " secs in the Arena", Get<UILabel> ("Instruction Label").text);
 		Assert.Equal (seconds.ToString (), Get<UILabel> ("TimeLeft").text);
@@ -44,7 +44,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J13_TheInstructionsShowAndCloseByTimeOrButton () {
+	public void TheInstructionsShowAndCloseByTimeOrButton () {
 		Arena (0);
 		Do ("wait 4.8");
 		Assert.True (Shown ("Instructions"));
@@ -56,7 +56,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J14_TheTipsShowOnLevelZeroOnly () {
+	public void TheTipsShowOnLevelZeroOnly () {
 		Arena (0);
 		Do ("wait 1.1");
 		Assert.True (Shown ("Movement Tip"));
@@ -70,7 +70,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J15_J6_TheCountdownEndsInAWinWithOneAdAndTheRateButtonsOnce () {
+	public void TheCountdownEndsInAWinWithOneAdAndTheRateButtonsOnce () {
 		Game.Start ();
 		Do ("tap Rate", "tap More");
 		Assert.Contains ("opens https://example.com/rate", output.ToString ());
@@ -97,7 +97,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J16_TheHitDrainsTheEnergyToALossWithBoneNamesAndTheTurnToTheClown () {
+	public void TheHitDrainsTheEnergyToALossWithBoneNamesAndTheTurnToTheClown () {
 		Arena (2);
 		Do ("enter Player, buff_Neck_TopSHJnt");
 		Assert.Equal ("Run Attack Loop", Get<Animator> ("Bull 1").state);
@@ -112,7 +112,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J16_AfterStoppingtimeTheBullStopsAndAfterStartingtimeWalksAgain () {
+	public void AfterStoppingtimeTheBullStopsAndAfterStartingtimeWalksAgain () {
 		Arena (0);
 		Do ("enter Player, buff_Neck_TopSHJnt", "wait 4.9");
 		var ai = Get<UserControlAI> ("Bull 1 Control");
@@ -124,7 +124,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J17_PauseStopsTheCountdownUntilResumed () {
+	public void PauseStopsTheCountdownUntilResumed () {
 		Arena (0);
 		Do ("tap Pause", "wait 5");
 		Assert.False (Shown ("InGameUI"));
@@ -134,7 +134,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J18_ContinueAfterAWinOnTheHighestLevelUnlocksTheNext () {
+	public void ContinueAfterAWinOnTheHighestLevelUnlocksTheNext () {
 		Arena (0);
 		Do ("wait 34", "tap Continue");
 		Assert.Equal ("Level Scene", Engine.scene);
@@ -157,7 +157,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J19_TheBullBreaksTheFakeWallOpenOnce () {
+	public void TheBullBreaksTheFakeWallOpenOnce () {
 		Arena (0);
 		Do ("enter Fake Wall, buff_Neck_TopSHJnt");
 		Assert.True (Shown ("Gate"));
@@ -167,7 +167,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J20_TheAudienceSwapsAndDances () {
+	public void TheAudienceSwapsAndDances () {
 		Arena (0);
 		var crowd = Get<Renderer> ("Audience").material;
 		Assert.Equal ("Audience 1", crowd.mainTexture.name);
@@ -183,7 +183,7 @@ public class ArenaTests : Play {
 	}
 
 	[Fact]
-	public void J21_TheMapCameraFitsItsAnchors () {
+	public void TheMapCameraFitsItsAnchors () {
 		Arena (0);
 		var map = Get<Camera> ("Map Camera");
 		Assert.Equal (new Rect (1000f / 1280, 460f / 720, 260f / 1280, 240f / 720), map.rect);

@@ -4,7 +4,7 @@ using Xunit;
 public class LevelSceneTests : Play {
 
 	[Fact]
-	public void J10_ThePickerOpensOnTheHighestLevelAndSwipesWithinRange () {
+	public void ThePickerOpensOnTheHighestLevelAndSwipesWithinRange () {
 		PlayerPrefs.SetInt ("HighestLevelCount", 18);
 		Game.Start ();
 		Do ("tap Play");
@@ -21,7 +21,7 @@ public class LevelSceneTests : Play {
 	}
 
 	[Fact]
-	public void J11_WithNoProgressOnlyTheFirstBoardIsOpen () {
+	public void WithNoProgressOnlyTheFirstBoardIsOpen () {
 		Game.Start ();
 		Do ("tap Play");
 		Assert.False (Lock (0).activeSelf);

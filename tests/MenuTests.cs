@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests : Play {
 
 	[Fact]
-	public void J1_TheMenuStartsWithTheSavedSettings () {
+	public void TheMenuStartsWithTheSavedSettings () {
 		PlayerPrefs.SetInt ("BackgroundMusic", 1);
 		Game.Start ();
 		Assert.Equal ("Main Menu", Engine.scene);
@@ -16,7 +16,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J2_PlayOpensTheLevelsAndBackReturns () {
+	public void PlayOpensTheLevelsAndBackReturns () {
 		Game.Start ();
 		Do ("tap Play");
 		Assert.Equal ("Level Scene", Engine.scene);
@@ -25,7 +25,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J3_TheCameraOrbitsAndEscapeQuits () {
+	public void TheCameraOrbitsAndEscapeQuits () {
 		Game.Start ();
 		var before = GameObject.Find ("Main Camera").transform.position;
 		Do ("wait 4.5");
@@ -37,7 +37,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J4_MusicToggleIsSavedAndAppliedOnLoad () {
+	public void MusicToggleIsSavedAndAppliedOnLoad () {
 		Game.Start ();
 		Do ("tap MusicOnslider");
 		Assert.False (Shown ("BGM"));
@@ -49,7 +49,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J5_SoundToggleAndSoundOffTurnTheSoundsBackOn () {
+	public void SoundToggleAndSoundOffTurnTheSoundsBackOn () {
 		Game.Start ();
 		Do ("tap SoundOnSlider");
 		Assert.False (Shown ("AllSounds") || Shown ("SoundOnSlider"));
@@ -59,7 +59,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J7_TheBuyBoardShowsThePlayStateOnlyWhenBought () {
+	public void TheBuyBoardShowsThePlayStateOnlyWhenBought () {
 		Game.Start ();
 		Assert.True (Shown ("Buy") && Shown ("Lock"));
 		Assert.False (Shown ("Play 7 Balls"));
@@ -71,7 +71,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J8_TheMenuBullAttacksOnceAtStopThenRunsToItsTarget () {
+	public void TheMenuBullAttacksOnceAtStopThenRunsToItsTarget () {
 		Game.Start ();
 		Do ("enter Stop, Menu Bull");
 		Assert.Equal ("Run Attack Loop", Get<Animator> ("Menu Bull").state);
@@ -83,7 +83,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void J9_IntroShotsLoopAndTheBullAttacksOnTheHit () {
+	public void IntroShotsLoopAndTheBullAttacksOnTheHit () {
 		Game.Start ();
 		Do ("wait 1.2");
 		Assert.Equal ("Barney_Hips", Get<UserControlAI> ("BULL! 1(Clone)").moveTarget.name);
